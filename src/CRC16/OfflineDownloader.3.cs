@@ -194,8 +194,9 @@ namespace CRC16
 									break;
 								}
 							case 3:
-								// Returns without advancing pRead, so this frame is parsed again
-								// on the next call.
+								// The error frame is consumed before the box is shown, as in case 2.
+								CR.pRead = (ushort)(CR.pRead + CR.MinLen);
+								CR.pRead = (ushort)(CR.pRead % CR.MaxLength);
 								MessageBox.Show("未定义错误代码：" + (frame[3] + (frame[4] << 8)).ToString(), "错误！");
 								return;
 							// The device is ready for the file header: send the first 32 bytes of
@@ -561,9 +562,11 @@ namespace CRC16
 						serialCommand[2] = 4;
 						serialCommand[3] = 1;
 						serialCommand[35] = this.GetSumForCommand(serialCommand, serialCommand.Length - 2);
-						// This direct serial write runs even on HID connections and throws if the
-						// port is closed; the outer catch then shows the exception.
-						this.serialPort1.Write(serialCommand, 0, serialCommand.Length);
+						// The 37-byte frame goes out only while the serial port is open.
+						if (this.serialPort1.IsOpen)
+						{
+							this.serialPort1.Write(serialCommand, 0, serialCommand.Length);
+						}
 						break;
 					case 5:
 						command[2] = 3;

@@ -10,6 +10,24 @@ namespace CRC16
 {
     public partial class OfflineDownloader : Form
     {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private void InitializeComponent()
         {
             this.components = new Container();
@@ -2118,5 +2136,156 @@ namespace CRC16
             this.PerformLayout();
 
         }
+
+        private TabControl tabControl1;
+        private TabPage tabPage1;
+        private GroupBox groupBox2;
+        private Label label27;
+        private Label lb_Function;
+        private TextBox txb_radomCodeFromMCU;
+        private Label lb_flieNumbers;
+        private Label lb_remainingConstantSize;
+        private Label lb_remainingSize;
+        private Label lb_HardwareVersion;
+        private Label lb_APPVersion;
+        private GroupBox gb_debugSetting;
+        private ComboBox cmb_unlockFunType;
+        private TextBox txb_UnlockCode;
+        private Label label24;
+        private Button btn_UnlockNewFun;
+        private Button btn_reset;
+        private Button btn_OpenSWD;
+        private Button btn_closeSWD;
+        private Button btn_optimizeSPIFlash;
+        private Label lb_bootloaderVersion;
+        private Label label16;
+        private Label label15;
+        private Button btn_deleteAll;
+        private Button btn_deleteOne;
+        private ComboBox cmb_deleteNO;
+        private Button button9;
+        private Button btn_getFileInfo;
+        private Label label7;
+        private TextBox txb_fileInfo;
+        private Label label5;
+        private Label label4;
+        private Label label3;
+        private Label label2;
+        private Label label1;
+        private GroupBox groupBox1;
+        private Button btn_SerialPortOpen;
+        private Label lablel_SerialPortStatus;
+        private Label label162;
+        private Button btn_SerialPortRefresh;
+        private ComboBox cmb_SerialPortIndex;
+        private TabPage tabPage2;
+        private TabControl tabControl2;
+        private TabPage tabPage3;
+        private CheckBox chb_donotCFGFlash;
+        private Label lb_FileCRC16Value;
+        private Label lb_FlieFlashSize;
+        private Label lb_FlieType;
+        private TextBox txb_FlashStartAddress;
+        private Label label10;
+        private TextBox txb_FlashFilePath;
+        private Label label9;
+        private Button btn_OpenFlashFile;
+        private Label label8;
+        private Label label6;
+        private TabPage tabPage4;
+        private CheckBox chb_donotCFGEEPROM;
+        private Label lb_FileCRC16Value_STM8;
+        private Label lb_FlieFlashSize_STM8;
+        private Label lb_FlieType_STM8;
+        private TextBox txb_FlashStartAddress_STM8;
+        private Label label10_STM8;
+        private TextBox txb_FlashFilePath_STM8;
+        private Label label9_STM8;
+        private Button btn_OpenFlashFile_STM8;
+        private Label label8_STM8;
+        private Label label6_STM8;
+        private ProgressBar pb_CFGProgress;
+        private Button btn_setup;
+        private Button button8;
+        private Button button7;
+        private GroupBox gb_way;
+        private Panel panel2;
+        private RadioButton rd_EreaseAll;
+        private RadioButton rd_EraseSector;
+        private Panel panel1;
+        private RadioButton rd_ResetByCore;
+        private RadioButton rd_ResetByNone;
+        private RadioButton rd_ResetByResetValue;
+        private Label label23;
+        private Label label22;
+        private Label label21;
+        private Label label20;
+        private CheckBox chb_WriteOptionByte;
+        private CheckBox chb_WriteRollingdata;
+        private CheckBox chb_CheckFlash;
+        private CheckBox chb_WriteFlash;
+        private Label label19;
+        private GroupBox groupBox8;
+        private ComboBox cmb_stm8;
+        private CheckBox chb_SWDLowSpeedEnable;
+        private CheckBox chb_notLimitedTimers;
+        private TextBox txb_ProgramTimes;
+        private Label label18;
+        private ComboBox cmb_ChipSel;
+        private Label label17;
+        private GroupBox groupBox6;
+        private TextBox txb_op2;
+        private Button btn_stm8Op;
+        private Label lb_stmOp;
+        private TextBox txb_stm8Op;
+        private CheckBox chb_writeProtect;
+        private CheckBox chb_readProtect;
+        private GroupBox groupBox5;
+        private TextBox txb_rollingCodeStepValue;
+        private TextBox txb_rollingDataStartValue;
+        private TextBox txb_rollingCodeAddressInMCU;
+        private ComboBox cmb_StepMode;
+        private Label label14;
+        private Label label13;
+        private Label label12;
+        private Label label11;
+        private TabPage tabPage5;
+        private CheckBox chb_DebugMode;
+        private GroupBox groupBox7;
+        private Button button17;
+        private Button button18;
+        private Button button20;
+        private GroupBox groupBox4;
+        private Button button14;
+        private GroupBox groupBox3;
+        private Button button6;
+        private Button button5;
+        private Button button4;
+        private Button button3;
+        private Button button2;
+        private Button button1;
+        private Label label25;
+        private Button btn_OpenBinFile;
+        private TextBox txb_Information;
+        private Button btn_StartUpgrade;
+        private Label 升级进度;
+        private ProgressBar pb_Upgrade;
+        private TextBox txb_BinFilePath;
+        private System.IO.Ports.SerialPort serialPort1;
+        private System.Windows.Forms.Timer tmr_StrartRefreshCom;
+        private MenuStrip menuStrip1;
+        private ToolStripMenuItem tsm_ResetSTM32;
+        private ToolStripMenuItem tsm_AboutUs;
+        private OpenFileDialog openFileDialog1;
+        private ColorDialog colorDialog1;
+        private System.ComponentModel.BackgroundWorker backgroundWorker1;
+        private Button btnPin;
+        private ToolTip toolTip1;
+        private Label label28;
+        private OpenFileDialog openFileDialog_forUpgrade;
+        private System.Windows.Forms.Timer tmr_DelayMethod;
+        private OpenFileDialog openFileDialog2;
+        private CheckBox chb_language;
+        private CheckBox chb_skin;
     }
 }

@@ -6,12 +6,173 @@ using System.Text;
 
 using System.Management;
 using System.Security.Cryptography;
+using System.Collections.Generic;
+using ComRecvStruct;
 using FileInfomation;
+using UsbHid;
 
 namespace CRC16
 {
 	public partial class OfflineDownloader : System.Windows.Forms.Form
 	{
+        private FileInfo_Class Filex = new FileInfo_Class();
+        private byte[] dataConfigCommand = new byte[40];
+        private byte[] APP_UpgradeCommand = new byte[40];
+        private byte[] Bootloader_UpgradeCommand = new byte[37];
+        private List<byte> binFileData = new List<byte>();
+        private List<byte> binFileData_STM8 = new List<byte>();
+        private List<byte> binFileData_FLASH_EEPROM = new List<byte>();
+        private List<byte> EndFlashFileData = new List<byte>();
+        private int binFileDataPoint = 0;
+        private int binFileDataPoint_STM8 = 0;
+        private int binFileDataPoint_FLASH_EEPROM = 0;
+        private uint bindataLen = 0;
+        /// <summary>
+        /// .hex数据按绝对地址存放, 长度须覆盖所有芯片的Flash结束地址(BlueNRG 到 0x10080000)
+        /// </summary>
+        private byte[] enoughDataFile = new byte[0x10080000];
+        private byte[] STM8_OP = new byte[20];
+        private string str_OpenFilePath = "";
+        private string str_OpenFilePath_STM8 = "";
+        private string str_OpenBinPath = "";
+        private bool isDragFlashFile = false;
+        private bool isDragEEPROMFile = false;
+        private byte forCfg2Num = 0;
+        /// <summary>
+        /// 0: 正常通信(CR, ComProcess)  1: 下载器升级(CR_upgrade, ComProcess_upgrade)
+        /// </summary>
+        private byte useForNormalOrUpgradeMode = 0;
+        private ComRecv_Class CR = new ComRecv_Class(40);
+        private ComRecv_Class CR_upgrade = new ComRecv_Class(37);
+        private UsbHidDevice Device = new UsbHidDevice(6440, 1, 0);
+        private int CRJ_numberOfDevicesFound = 0;
+
+        public OfflineDownloader()
+        {
+            InitializeComponent();
+            dataConfigCommand[0] = 0x55;
+            dataConfigCommand[1] = 0xAA;
+            dataConfigCommand[39] = 0x88;
+        }
+
+        private void OfflineDownloader_Load(object sender, System.EventArgs e)
+        {
+            // 设计器在挂上事件之前就已载入保存的设置, 这里补做一次
+            languageChange();
+            chb_notLimitedTimers_CheckedChanged(null, null);
+            checkBox43_CheckedChanged(null, null);
+            for (int i = 1; i <= 100; i++)
+            {
+                cmb_deleteNO.Items.Add(i.ToString());
+            }
+            cmb_deleteNO.SelectedIndex = 0;
+            tmr_StrartRefreshCom.Enabled = true;
+        }
+
+        private void tmr_StrartRefreshCom_Tick(object sender, System.EventArgs e)
+        {
+            tmr_StrartRefreshCom.Enabled = false;
+            btn_SerialPortOpen_Click(btn_SerialPortRefresh, null);
+        }
+
+        /// <summary>
+        /// "Fresh": 串口在前, HID下载器在后(名称不以'C'开头).  "Open/Close": 打开或关闭所选的通信口
+        /// </summary>
+        private void btn_SerialPortOpen_Click(object sender, System.EventArgs e)
+        {
+            if (((Button)sender).Tag.ToString() == "Fresh")
+            {
+                if (cmb_SerialPortIndex.Enabled)
+                {
+                    cmb_SerialPortIndex.Items.Clear();
+                    cmb_SerialPortIndex.Items.AddRange(SerialPort.GetPortNames());
+                    CRJ_numberOfDevicesFound = UsbHidDevice.CountDevices(6440, 1);
+                    for (int i = 0; i < CRJ_numberOfDevicesFound; i++)
+                    {
+                        cmb_SerialPortIndex.Items.Add("HID下载器" + i);
+                    }
+                    if (cmb_SerialPortIndex.Items.Count > 0)
+                    {
+                        cmb_SerialPortIndex.SelectedIndex = 0;
+                    }
+                }
+            }
+            else if (cmb_SerialPortIndex.Enabled)
+            {
+                try
+                {
+                    if (cmb_SerialPortIndex.Text[0] == 'C')
+                    {
+                        serialPort1.PortName = cmb_SerialPortIndex.Text;
+                        serialPort1.Open();
+                        DeviceOnConnected();
+                    }
+                    else
+                    {
+                        Device = new UsbHidDevice(6440, 1, cmb_SerialPortIndex.SelectedIndex - (cmb_SerialPortIndex.Items.Count - CRJ_numberOfDevicesFound));
+                        Device.DataReceived += new UsbHidDevice.DataReceivedDelegate(DeviceDataReceived);
+                        Device.OnConnected += new UsbHidDevice.ConnectedDelegate(DeviceOnConnected);
+                        Device.OnDisConnected += new UsbHidDevice.DisConnectedDelegate(DeviceOnDisConnected);
+                        if (!Device.Connect())
+                        {
+                            throw new System.IO.IOException();
+                        }
+                    }
+                }
+                catch
+                {
+                    disPlayMessageBoxChOrEng("通信口连接失败，请检查通信口", "Communication port connection failed, check the communication port");
+                }
+            }
+            else
+            {
+                serialPort1.Close();
+                Device.Disconnect();
+                DeviceOnDisConnected();
+            }
+        }
+
+        /// <summary>
+        /// HID收到的数据, 与 serialPort1_DataReceived 相同地写入环形缓冲区后处理
+        /// </summary>
+        private void DeviceDataReceived(byte[] data)
+        {
+            ComRecv_Class ring = (useForNormalOrUpgradeMode == 0) ? CR : CR_upgrade;
+            foreach (byte b in data)
+            {
+                ring.ComRecvBuf[ring.pWrite] = b;
+                ring.pWrite = (ushort)((ring.pWrite + 1) % ring.MaxLength);
+            }
+            if (useForNormalOrUpgradeMode == 0)
+                ComProcess();
+            else
+                ComProcess_upgrade();
+        }
+
+        // The captions come from languageChange, which reads the open/closed state back from the
+        // button's caption.
+        private void DeviceOnConnected()
+        {
+            cmb_SerialPortIndex.Enabled = false;
+            btn_SerialPortOpen.Text = "关闭串口";
+            languageChange();
+        }
+
+        private void DeviceOnDisConnected()
+        {
+            cmb_SerialPortIndex.Enabled = true;
+            btn_SerialPortOpen.Text = "打开串口";
+            languageChange();
+        }
+
+        /// <summary>
+        /// The rolling-code inputs are enabled only while rolling code is written.
+        /// </summary>
+        private void checkBox43_CheckedChanged(object sender, System.EventArgs e)
+        {
+            groupBox5.Enabled = chb_WriteRollingdata.Checked;
+        }
+
         private void btn_OpenFlashFile_Click(object sender, System.EventArgs e)
         {
             binFileData.Clear();
@@ -372,7 +533,7 @@ namespace CRC16
                 }
                 Filex.ProgramSize_STM8 = (uint)bytes.Length;
                 Filex.ProgramStartAddress_STM8 = add_start;
-                string filename = System.IO.Path.GetFileNameWithoutExtension(openFileDialog2.FileName);
+                string filename = System.IO.Path.GetFileNameWithoutExtension(str_OpenFilePath_STM8);
                 Byte[] bytes1 = System.Text.Encoding.GetEncoding("gb2312").GetBytes(filename);
                 // For this target the name starts at index 9, after two spaces at 7 and 8. Entries
                 // 0..6 keep whatever was written there before. At most 25 name bytes fit.
@@ -434,7 +595,7 @@ namespace CRC16
                 }
                 Filex.ProgramSize_STM8 = (uint)btBinTmp2.Length;
                 Filex.ProgramStartAddress_STM8 = 0;
-                string filename = System.IO.Path.GetFileNameWithoutExtension(openFileDialog2.FileName);
+                string filename = System.IO.Path.GetFileNameWithoutExtension(str_OpenFilePath_STM8);
                 Byte[] bytes = System.Text.Encoding.GetEncoding("gb2312").GetBytes(filename);
                 Filex.FileName[7] = ' ';
                 Filex.FileName[8] = ' ';
