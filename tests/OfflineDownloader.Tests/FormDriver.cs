@@ -22,6 +22,7 @@ namespace OfflineDownloader.Tests
         public readonly CRC16.OfflineDownloader Form;
         public readonly List<string> Boxes = new List<string>();
         private readonly System.Windows.Forms.Timer boxCloser = new System.Windows.Forms.Timer();
+        private int boxesSeen = 0;
 
         public FormDriver(bool english = false)
         {
@@ -105,12 +106,14 @@ namespace OfflineDownloader.Tests
             return done();
         }
 
-        /// <summary>Waits for the next message box and returns it as "caption|text".</summary>
+        /// <summary>The next message box not yet looked at, as "caption|text", once it has shown.</summary>
         public string NextBox(int milliseconds = 5000)
         {
-            int seen = Boxes.Count;
-            Until(() => Boxes.Count > seen, milliseconds);
-            return Boxes.Count > seen ? Boxes[seen] : "(none)";
+            if (!Until(() => Boxes.Count > boxesSeen, milliseconds))
+            {
+                return "(none)";
+            }
+            return Boxes[boxesSeen++];
         }
 
         public static string TempFile(string name, byte[] content)
