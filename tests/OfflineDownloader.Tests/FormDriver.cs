@@ -59,9 +59,12 @@ namespace OfflineDownloader.Tests
             Pump(50);
         }
 
-        public void Type(string name, char key)
+        /// <summary>Types one key into a box; true when the box takes it.</summary>
+        public bool Type(string name, char key)
         {
-            typeof(Control).GetMethod("OnKeyPress", Private).Invoke(Get<Control>(name), new object[] { new KeyPressEventArgs(key) });
+            KeyPressEventArgs press = new KeyPressEventArgs(key);
+            typeof(Control).GetMethod("OnKeyPress", Private).Invoke(Get<Control>(name), new object[] { press });
+            return !press.Handled;
         }
 
         /// <summary>Drops a file on a text box, as Explorer does.</summary>
