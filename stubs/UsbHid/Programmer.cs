@@ -6,8 +6,8 @@ using System.Collections.Generic;
 namespace UsbHid
 {
     /// <summary>
-    /// The one programmer attached to this machine. Its state (stored files, unlocked functions,
-    /// bootloader mode) belongs to the device, so it outlives any UsbHidDevice object.
+    /// The one programmer attached to this machine. Its state (stored files, bootloader mode)
+    /// belongs to the device, so it outlives any UsbHidDevice object.
     /// Requests are 40-byte frames 55 AA cmd ... sum@38 88@39 and are answered with
     /// AA 55 cmd ... sum@38 88@39; in its bootloader the frames are 37 bytes, sum@35 88@36.
     /// A request whose header, sum or trailer is wrong gets no answer.
@@ -20,6 +20,8 @@ namespace UsbHid
         private const int HeaderSize = 256;
         /// <summary>Error code of command 3's reply to deleting a file number that holds no file.</summary>
         public const ushort NoSuchFile = 1;
+        /// <summary>Error code of command 3's reply to an unlock: the stand-in refuses every code.</summary>
+        public const ushort UnlockRefused = 2;
 
         public class StoredFile
         {
@@ -30,8 +32,6 @@ namespace UsbHid
         public static readonly List<StoredFile> Files = new List<StoredFile>();
         /// <summary>The data bytes of the last firmware upgrade, as the bootloader took them.</summary>
         public static readonly List<byte> UpgradeData = new List<byte>();
-        /// <summary>Unlocked functions: [0] SWD, [1] SWIN.</summary>
-        public static readonly bool[] Unlocked = new bool[2];
         public static bool InBootloader;
         /// <summary>The command byte of the last request it took, answered or not.</summary>
         public static byte LastCommand;
@@ -70,8 +70,7 @@ namespace UsbHid
                     Put(info, 22, 15, 2);      // bootloader V 1.5
                     Put(info, 24, 0x4061, 2);  // app V 4.0.6_r
                     Put(info, 26, 20, 2);      // hardware V 2.0
-                    info[28] = (byte)(Unlocked[0] ? 90 : 0);
-                    info[29] = (byte)(Unlocked[1] ? 90 : 0);
+                    // Bytes 28-29 (functions SWD / SWIN) stay 0: no function is ever unlocked.
                     replies.Add(Seal(info));
                     for (int i = 0; i < Files.Count; i++)
                     {
@@ -109,11 +108,10 @@ namespace UsbHid
                     replies.Add(Seal(Reply(40, 2, 1)));
                     break;
                 case 10:
-                    if (request[3] == 1 || request[3] == 2)
-                    {
-                        Unlocked[request[3] - 1] = true;
-                    }
-                    replies.Add(Seal(Reply(40, 2, 1)));
+                    // The unlock is the programmer's licence check: the stand-in refuses every code.
+                    byte[] refused = Reply(40, 3, 0);
+                    Put(refused, 3, UnlockRefused, 2);
+                    replies.Add(Seal(refused));
                     break;
                 case 5:
                     header = new List<byte>();

@@ -31,7 +31,6 @@ namespace OfflineDownloader.Tests
             Settings.Default.APP_CFG16 = english;
             Programmer.Files.Clear();
             Programmer.UpgradeData.Clear();
-            Programmer.Unlocked[0] = Programmer.Unlocked[1] = false;
             Programmer.InBootloader = false;
             Programmer.LastCommand = 0;
             boxCloser.Interval = 30;

@@ -141,9 +141,9 @@ namespace OfflineDownloader.Tests
                 ui.Get<TextBox>("txb_UnlockCode").Text = "0A 1B 2C";
                 ui.Get<ComboBox>("cmb_unlockFunType").SelectedItem = "SWIN功能";
                 ui.Click("btn_UnlockNewFun");
-                Assert.Equal("提示！|操作成功！", ui.NextBox());
+                Assert.Equal("错误！|未定义错误代码：" + Programmer.UnlockRefused, ui.NextBox());
                 ReadInfo(ui);
-                Assert.Equal("  SWIN ", ui.Text("lb_Function"));
+                Assert.Equal("ALL", ui.Text("lb_Function"));
                 ui.Click("btn_reset");
                 Assert.Equal(4, Programmer.LastCommand);
             }
