@@ -89,12 +89,7 @@ namespace OfflineDownloader.Tests
 
         public void Pump(int milliseconds)
         {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(2);
-            }
+            Until(() => false, milliseconds);
         }
 
         public bool Until(Func<bool> done, int milliseconds = 5000)
