@@ -14,7 +14,7 @@ namespace CRC16
         public static UInt16 CRC16_OfCalculate(byte[] Databuf, Int32 Length)
         {
             byte ii = 0;
-            UInt16 Index = 0;
+            Int32 Index = 0;
             UInt16 CRC16Value = 0xFFFF;
             // A Length of 0 or less returns 0xFFFF unchanged. A Length past Databuf.Length throws
             // IndexOutOfRangeException.

@@ -21,17 +21,21 @@ namespace CRC16
             // is chosen, its address replaces the Flash address.
             uint temp_programTimes = 0;
             uint temp_programAddress = 0;
-            try
+            // An unlimited count leaves the count box unused, so it is read only otherwise.
+            if (!chb_notLimitedTimers.Checked)
             {
-                // Substring(0, Length) is the whole text. Convert throws on empty text, non-digits
-                // or values over 4294967295, and the catch turns that into a message and an early
-                // return.
-                temp_programTimes = Convert.ToUInt32(txb_ProgramTimes.Text.Substring(0, txb_ProgramTimes.Text.Length), 10);
-            }
-            catch
-            {
-                MessageBox.Show("请填写正确的编程次数", "错误！");
-                return;
+                try
+                {
+                    // Substring(0, Length) is the whole text. Convert throws on empty text, non-digits
+                    // or values over 4294967295, and the catch turns that into a message and an early
+                    // return.
+                    temp_programTimes = Convert.ToUInt32(txb_ProgramTimes.Text.Substring(0, txb_ProgramTimes.Text.Length), 10);
+                }
+                catch
+                {
+                    MessageBox.Show("请填写正确的编程次数", "错误！");
+                    return;
+                }
             }
 
             if (!chb_donotCFGFlash.Checked)
@@ -304,10 +308,10 @@ namespace CRC16
                 switch (cmb_StepMode.SelectedIndex)
                 {
                     case 0:
-                        Filex.RollingCodeFunction = 0;
+                        Filex.RollingCodeEndianMode = 0;
                         break;
                     case 1:
-                        Filex.RollingCodeFunction = 1;
+                        Filex.RollingCodeEndianMode = 1;
                         break;
                     default:
                         MessageBox.Show("请填写正确的滚码的端模式！", "错误！");
@@ -374,6 +378,9 @@ namespace CRC16
                             // Tokens are one or two hex digits. Example: "AA 5 0F" gives 0xAA,
                             // 0x05, 0x0F.
                             str_stm8OP = txb_stm8Op.Text + txb_op2.Text + " ";
+                            // Entries that this configuration does not parse go out as zero, not
+                            // as the values of an earlier configuration.
+                            Array.Clear(STM8_OP, 0, STM8_OP.Length);
                             for (int i = 0; i < str_stm8OP.Length - 1; i++)//
                             {
                                 if (str_stm8OP[i] == ' ' && str_stm8OP[i + 1] == ' ')
@@ -441,8 +448,7 @@ namespace CRC16
                 Filex.FlashCheckWay = 0;
             }
             
-            // This overrides the 0 or 1 set from the step mode above. The block carries only the
-            // enable flag here.
+            // The block carries only the enable flag here; the endian mode goes to byte 115.
             if (chb_WriteRollingdata.Checked == true)
             {
                 Filex.RollingCodeFunction = 0x55;
@@ -698,6 +704,18 @@ namespace CRC16
 
         private void serialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
+            // The port raises this on a worker thread. The bytes are read and handled on the UI
+            // thread, which owns the controls that the debug echo and ComProcess write to, and
+            // only while the port is still open there.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new SerialDataReceivedEventHandler(serialPort1_DataReceived), sender, e);
+                return;
+            }
+            if (!serialPort1.IsOpen)
+            {
+                return;
+            }
             int ax;
             if (useForNormalOrUpgradeMode == 0)
             {

@@ -299,6 +299,7 @@ namespace CRC16
             {
                 System.Windows.Forms.MessageBox.Show(idForm, srtEng, "warning", System.Windows.Forms.MessageBoxButtons.OK);
             }
+            idForm.Dispose();
         }
         /// <summary>
         /// Starts a firmware upgrade of the programmer. Sequence: send the APP upgrade command,
@@ -386,7 +387,17 @@ namespace CRC16
             }           
             // The whole file is loaded into binFileData up front, so the reply handler can index
             // it by binFileDataPoint without touching the file again.
-            System.IO.FileStream fs = new System.IO.FileStream(str_OpenBinPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+            // A file that is gone or cannot be read is reported as the image loaders do.
+            System.IO.FileStream fs;
+            try
+            {
+                fs = new System.IO.FileStream(str_OpenBinPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+            }
+            catch
+            {
+                MessageBox.Show("文件访问错误，请检查是否设置读保护以及文件是否被占用！", "错误");
+                return;
+            }
             System.IO.BinaryReader r = new System.IO.BinaryReader(fs);            
             byte[] bytesTemp = new byte[fs.Length];
             r.Read(bytesTemp, 0, (int)fs.Length); // 读取二进制数据包
@@ -402,7 +413,7 @@ namespace CRC16
             pb_Upgrade.Maximum = binFileData.Count;
             // A valid upgrade file starts with the four marker bytes 22 33 23 32. Anything else is
             // rejected before any command reaches the programmer.
-            if (bytesTemp[0] != 0x22 || bytesTemp[1] != 0x33 || bytesTemp[2] != 0x23 || bytesTemp[3] != 0x32)
+            if (bytesTemp.Length < 4 || bytesTemp[0] != 0x22 || bytesTemp[1] != 0x33 || bytesTemp[2] != 0x23 || bytesTemp[3] != 0x32)
             {
                 this.disPlayMessageBoxChOrEng("使用的文件非官方升级升级，请选择正规渠道的升级文件！", "Use the file unofficial upgrade upgrade, please choose the regular channel upgrade file!");
                 return;//.bin文件不符合要求
@@ -533,12 +544,12 @@ namespace CRC16
                                     // the header held.
                                     binFileDataPoint = 32;
                                     Bootloader_UpgradeCommand[2] = 0x01;
-                                    // Each data frame carries exactly 32 file bytes in slots 3 to
-                                    // 34. Example: a 1056-byte file needs (1056 - 32) / 32 = 32
-                                    // data frames.
+                                    // Each data frame carries 32 file bytes in slots 3 to 34; the
+                                    // last one is padded with 0xFF. Example: a 1056-byte file needs
+                                    // (1056 - 32) / 32 = 32 data frames.
                                     for (byte i = 0; i < 32; i++)
                                     {
-                                        Bootloader_UpgradeCommand[i + 3] = this.binFileData[binFileDataPoint++];
+                                        Bootloader_UpgradeCommand[i + 3] = binFileDataPoint < binFileData.Count ? this.binFileData[binFileDataPoint++] : (byte)0xFF;
                                     }
                                     Bootloader_UpgradeCommand[35] = GetSumForCommand(Bootloader_UpgradeCommand, Bootloader_UpgradeCommand.Length - 2);
                                     if (serialPort1.IsOpen == true)
@@ -576,7 +587,7 @@ namespace CRC16
                                     {
                                         for (byte i = 0; i < 32; i++)
                                         {
-                                            Bootloader_UpgradeCommand[i + 3] = this.binFileData[binFileDataPoint++];
+                                            Bootloader_UpgradeCommand[i + 3] = binFileDataPoint < binFileData.Count ? this.binFileData[binFileDataPoint++] : (byte)0xFF;
                                         }
                                         Bootloader_UpgradeCommand[35] = GetSumForCommand(Bootloader_UpgradeCommand, Bootloader_UpgradeCommand.Length - 2);
                                         if (serialPort1.IsOpen == true)

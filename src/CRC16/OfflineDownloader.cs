@@ -219,7 +219,7 @@ namespace CRC16
                 System.IO.FileStream fp_HEX;
                 try
                 {
-                    fp_HEX = new System.IO.FileStream(str_OpenFilePath, FileMode.Open);
+                    fp_HEX = new System.IO.FileStream(str_OpenFilePath, FileMode.Open, FileAccess.Read);
                 }
                 catch
                 {
@@ -235,10 +235,13 @@ namespace CRC16
                 uint add_start_temp = 0;
                 uint add_end_temp = 0;
                 uint add_temp = 0;
+                // Cleared first, so gaps between records read as zero and never as bytes of a file
+                // loaded earlier.
+                Array.Clear(enoughDataFile, 0, enoughDataFile.Length);
                 // The loop stops at the first line that does not begin with ':', so a blank line
                 // ends parsing early. An empty file leaves add_start at 0xFFFFFFFF and add_end at
                 // 0.
-                while ((strline = fp_HEX2.ReadLine()) != null && strline.Substring(0, 1) == ":")
+                while ((strline = fp_HEX2.ReadLine()) != null && strline.StartsWith(":"))
                 {
                     switch (strline.Substring(8, 1))
                     {
@@ -291,9 +294,8 @@ namespace CRC16
 
                 UInt16 bin_crc = 0;
                 binFileData.Clear();
-                // Gaps between records are not filled here. They take whatever enoughDataFile
-                // already held at those addresses, and the size always runs from the lowest start
-                // to the highest end.
+                // Gaps between records are not filled here. They keep the zero that enoughDataFile
+                // was cleared to, and the size always runs from the lowest start to the highest end.
                 bindataLen = add_end - add_start;
                 for (uint i = add_start; i < add_end; i++)
                 {
@@ -413,7 +415,7 @@ namespace CRC16
                 System.IO.FileStream fp_HEX;
                 try
                 {
-                    fp_HEX = new System.IO.FileStream(str_OpenFilePath_STM8, FileMode.Open);
+                    fp_HEX = new System.IO.FileStream(str_OpenFilePath_STM8, FileMode.Open, FileAccess.Read);
                 }
                 catch
                 {
@@ -437,7 +439,7 @@ namespace CRC16
 
                 while ((strline = fp_HEX2.ReadLine()) != null)
                 {
-                    if (strline.Substring(0, 1) == ":")
+                    if (strline.StartsWith(":"))
                     {
                         // recordByte_flag tracks the first records only. If the first record is
                         // type 4, it supplies the upper address and the next record adds its
@@ -495,9 +497,9 @@ namespace CRC16
                             else    //用0xFF对地址间断进行填充
                             {
 
-                                // This subtraction is unsigned, so a record whose address is below
-                                // the current position wraps to a very large count.
-                                uint lost_num = short_chuandi-lost_data_addr_current ;
+                                // Only a gap ahead of the current position is filled; a record
+                                // whose address lies below it is appended as it is.
+                                uint lost_num = short_chuandi > lost_data_addr_current ? short_chuandi-lost_data_addr_current : 0;
 
                                 while (lost_num != 0)
                                 {

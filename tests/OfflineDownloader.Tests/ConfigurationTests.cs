@@ -67,6 +67,7 @@ namespace OfflineDownloader.Tests
         {
             using (FormDriver ui = new FormDriver())
             {
+                ui.Drop("Txb_FlashFilePath_DragDrop", HexFile("earlier.hex", Record(4, 0, 0x08, 0x00), Record(0, 0x0000, Counting(16))));
                 ui.Drop("Txb_FlashFilePath_DragDrop", HexFile("flash.hex",
                     Record(4, 0, 0x08, 0x00), Record(0, 0x0000, 1, 2, 3, 4), Record(0, 0x0008, 5, 6, 7, 8, 9), Record(1, 0)));
                 Assert.Equal(".hex文件", ui.Text("lb_FlieType"));
@@ -100,6 +101,10 @@ namespace OfflineDownloader.Tests
                 Assert.Equal("8000", ui.Text("txb_FlashStartAddress_STM8"));
                 Assert.Equal("8 Bytes", ui.Text("lb_FlieFlashSize_STM8"));
                 Assert.Equal(new byte[] { 1, 2, 3, 4, 0xFF, 0xFF, 5, 6 }, ui.Get<List<byte>>("binFileData_STM8"));
+                ui.Drop("Txb_FlashFilePath_STM8_DragDrop", HexFile("descending.hex",
+                    Record(0, 0x8004, 5, 6, 7, 8), Record(0, 0x8000, 1, 2, 3, 4), Record(1, 0)));
+                Assert.Equal("提示|发现不连续的地址(0x8000)，请点击继续！", ui.NextBox());
+                Assert.Equal(new byte[] { 5, 6, 7, 8, 1, 2, 3, 4 }, ui.Get<List<byte>>("binFileData_STM8"));
             }
         }
 
@@ -154,6 +159,28 @@ namespace OfflineDownloader.Tests
                 SetRolling(ui, false, "08001000");
                 header = Configure(ui);
                 Assert.All(header.Skip(102).Take(14), b => Assert.Equal(0xFF, b));
+
+                ui.Get<TextBox>("txb_ProgramTimes").Text = "";
+                ui.Get<CheckBox>("chb_notLimitedTimers").Checked = true;
+                SetRolling(ui, true, "08001000");
+                ui.Get<ComboBox>("cmb_StepMode").SelectedIndex = 1;
+                header = Configure(ui);
+                Assert.All(header.Skip(20).Take(4), b => Assert.Equal(0xFF, b));
+                Assert.Equal(1, header[115]);
+            }
+        }
+
+        [Fact]
+        public void Stm8OptionBytesGoInTheHeaderAndOnlyThoseOfThisConfiguration()
+        {
+            using (FormDriver ui = ReadyToConfigure())
+            {
+                ui.Get<ComboBox>("cmb_ChipSel").SelectedItem = "STM8";
+                ui.Get<TextBox>("txb_FlashStartAddress").Text = "8000";
+                ui.Get<TextBox>("txb_op2").Text = "11 22 33";
+                Assert.Equal(new byte[] { 0xAA, 0, 0x11, 0x22, 0x33, 0 }, Configure(ui).Skip(69).Take(6));
+                ui.Get<TextBox>("txb_op2").Text = "44";
+                Assert.Equal(new byte[] { 0xAA, 0, 0x44, 0, 0, 0 }, Configure(ui).Skip(69).Take(6));
             }
         }
 

@@ -8,10 +8,10 @@ namespace OfflineDownloader.Tests
     /// <summary>J13: upgrading the programmer's firmware through its bootloader.</summary>
     public class UpgradeTests
     {
-        /// <summary>Marker 22 33 23 32, header bytes to 31, then whole 32-byte blocks.</summary>
-        private static byte[] Firmware(int blocks)
+        /// <summary>Marker 22 33 23 32, header bytes to 31, then 32-byte blocks and any extra bytes.</summary>
+        private static byte[] Firmware(int blocks, int extra = 0)
         {
-            byte[] file = Enumerable.Range(0, 32 + 32 * blocks).Select(i => (byte)(i * 7)).ToArray();
+            byte[] file = Enumerable.Range(0, 32 + 32 * blocks + extra).Select(i => (byte)(i * 7)).ToArray();
             new byte[] { 0x22, 0x33, 0x23, 0x32 }.CopyTo(file, 0);
             return file;
         }
@@ -31,6 +31,13 @@ namespace OfflineDownloader.Tests
                 ProgressBar progress = ui.Get<ProgressBar>("pb_Upgrade");
                 Assert.Equal(file.Length, progress.Maximum);
                 Assert.Equal(file.Length, progress.Value);
+
+                file = Firmware(2, 10);
+                ui.Drop("Txb_BinFilePath_DragDrop", FormDriver.TempFile("part.bin", file));
+                ui.Get<TextBox>("txb_Information").Text = "";
+                ui.Click("btn_StartUpgrade");
+                Assert.True(ui.Until(() => ui.Text("txb_Information").Contains("6:软件升级成功")));
+                Assert.Equal(file.Skip(32).Concat(Enumerable.Repeat((byte)0xFF, 22)), Programmer.UpgradeData);
             }
         }
 
@@ -48,6 +55,10 @@ namespace OfflineDownloader.Tests
                 ui.Drop("Txb_BinFilePath_DragDrop", FormDriver.TempFile("foreign.bin", file));
                 ui.Click("btn_StartUpgrade");
                 Assert.Equal("提示！|使用的文件非官方升级升级，请选择正规渠道的升级文件！", ui.NextBox());
+                ui.Drop("Txb_BinFilePath_DragDrop", FormDriver.TempFile("gone.bin", Firmware(1)));
+                System.IO.File.Delete(ui.Text("txb_BinFilePath"));
+                ui.Click("btn_StartUpgrade");
+                Assert.Equal("错误|文件访问错误，请检查是否设置读保护以及文件是否被占用！", ui.NextBox());
                 ui.Pump(1200);
                 Assert.Equal(0, Programmer.LastCommand);
                 Assert.False(Programmer.InBootloader);
