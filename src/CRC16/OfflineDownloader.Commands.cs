@@ -51,33 +51,25 @@ namespace CRC16
 									{
 										// Multi-byte fields in the reply are little-endian: low
 										// byte first, so bytes 4,5 = 0x02,0x01 read as 258 files.
-										lb_flieNumbers.Text = ((ushort)(frame[4] + (frame[5] << 8))).ToString();
+										lb_flieNumbers.Text = (frame[4] + (frame[5] << 8)).ToString();
 										lb_remainingSize.Text = ((uint)frame[6] + ((uint)frame[7] << 8) + ((uint)frame[8] << 16) + ((uint)frame[9] << 24)).ToString() + " Bytes";
 										lb_remainingConstantSize.Text = ((uint)frame[10] + ((uint)frame[11] << 8) + ((uint)frame[12] << 16) + ((uint)frame[13] << 24)).ToString() + " Bytes";
 										// The version is sent as tenths, so a raw 15 displays as
 										// "V 1.5".
-										lb_bootloaderVersion.Text = "V " + ((float)(frame[22] + (frame[23] << 8)) / 10f).ToString("F1");
+										lb_bootloaderVersion.Text = "V " + ((frame[22] + (frame[23] << 8)) / 10f).ToString("F1");
 										// The app version is packed in nibbles: byte 25 gives
 										// major and minor, the high nibble of byte 24 gives the
 										// patch, and bit 0 of byte 24 picks the "_b" or "_r"
 										// suffix.
-										lb_APPVersion.Text = string.Concat(new string[]
-										{
-											"V ",
-											(frame[25] >> 4 & 15).ToString(),
-											".",
-											(frame[25] & 15).ToString(),
-											".",
-											(frame[24] >> 4 & 15).ToString(),
-											(frame[24] & 1) == 0 ? "_b" : "_r"
-										});
-										lb_HardwareVersion.Text = "V " + ((float)(frame[26] + (frame[27] << 8)) / 10f).ToString("F1");
+										lb_APPVersion.Text = "V " + (frame[25] >> 4 & 15) + "." + (frame[25] & 15) + "."
+											+ (frame[24] >> 4 & 15) + ((frame[24] & 1) == 0 ? "_b" : "_r");
+										lb_HardwareVersion.Text = "V " + ((frame[26] + (frame[27] << 8)) / 10f).ToString("F1");
 										txb_radomCodeFromMCU.Text = null;
 										for (byte i = 0; i < 8; i++)
 										{
 											// Each byte becomes two upper-case hex digits, so the
 											// 8 bytes at 14..21 yield a 16-character string.
-											txb_radomCodeFromMCU.Text += Convert.ToString((int)frame[14 + i], 16).ToUpper().PadLeft(2, '0');
+											txb_radomCodeFromMCU.Text += Convert.ToString(frame[14 + i], 16).ToUpper().PadLeft(2, '0');
 										}
 										List<string> functions = new List<string>();
 										// 90 in byte 28 or 29 marks that function as listed; when
@@ -110,7 +102,6 @@ namespace CRC16
 										{
 											List<string> fileParts = new List<string>();
 											byte[] nameBytes = new byte[20];
-											Encoding.GetEncoding("gb2312");
 											// Sub-reply 2 carries one stored file per frame: index
 											// in bytes 4-5, chip family code in 6-7, STM8 model
 											// index in 8-9 and a 20-byte GB2312 name in 10-29.
@@ -226,9 +217,7 @@ namespace CRC16
 										// copied to the front and the rest stays zero.
 										byte[] hidBuffer = new byte[63];
 										Array.Copy(this.dataConfigCommand, 0, hidBuffer, 0, this.dataConfigCommand.Length);
-										CommandMessage message;
-										message = new CommandMessage(0, hidBuffer);
-										this.Device.SendMessage(message);
+										this.Device.SendMessage(new CommandMessage(0, hidBuffer));
 									}
 									else
 									{
@@ -271,9 +260,7 @@ namespace CRC16
 										{
 											byte[] hidBuffer = new byte[63];
 											Array.Copy(this.dataConfigCommand, 0, hidBuffer, 0, this.dataConfigCommand.Length);
-											CommandMessage message2;
-											message2 = new CommandMessage(0, hidBuffer);
-											this.Device.SendMessage(message2);
+											this.Device.SendMessage(new CommandMessage(0, hidBuffer));
 										}
 										else
 										{
@@ -305,9 +292,7 @@ namespace CRC16
 										{
 											byte[] hidBuffer = new byte[63];
 											Array.Copy(this.dataConfigCommand, 0, hidBuffer, 0, this.dataConfigCommand.Length);
-											CommandMessage message3;
-											message3 = new CommandMessage(0, hidBuffer);
-											this.Device.SendMessage(message3);
+											this.Device.SendMessage(new CommandMessage(0, hidBuffer));
 										}
 										else
 										{
@@ -334,9 +319,7 @@ namespace CRC16
 										{
 											byte[] hidBuffer = new byte[63];
 											Array.Copy(this.dataConfigCommand, 0, hidBuffer, 0, this.dataConfigCommand.Length);
-											CommandMessage message4;
-											message4 = new CommandMessage(0, hidBuffer);
-											this.Device.SendMessage(message4);
+											this.Device.SendMessage(new CommandMessage(0, hidBuffer));
 										}
 										else
 										{
@@ -375,9 +358,7 @@ namespace CRC16
 										{
 											byte[] hidBuffer = new byte[63];
 											Array.Copy(this.dataConfigCommand, 0, hidBuffer, 0, this.dataConfigCommand.Length);
-											CommandMessage message5;
-											message5 = new CommandMessage(0, hidBuffer);
-											this.Device.SendMessage(message5);
+											this.Device.SendMessage(new CommandMessage(0, hidBuffer));
 										}
 										else
 										{
@@ -415,9 +396,7 @@ namespace CRC16
 												// configuration; any exception from the HID send is
 												// ignored.
 												Array.Clear(hidBuffer, 0, hidBuffer.Length);
-												CommandMessage message6;
-												message6 = new CommandMessage(0, hidBuffer);
-												this.Device.SendMessage(message6);
+												this.Device.SendMessage(new CommandMessage(0, hidBuffer));
 											}
 										}
 										catch
@@ -434,9 +413,7 @@ namespace CRC16
 											{
 												byte[] hidBuffer = new byte[63];
 												Array.Clear(hidBuffer, 0, hidBuffer.Length);
-												CommandMessage message7;
-												message7 = new CommandMessage(0, hidBuffer);
-												this.Device.SendMessage(message7);
+												this.Device.SendMessage(new CommandMessage(0, hidBuffer));
 											}
 										}
 										catch
@@ -481,11 +458,11 @@ namespace CRC16
 		private ushort GetSumOf16Bit(byte[] DataBuf, int Length)
 		{
 			ushort sum = 0;
-			uint i = 0u;
+			uint i = 0;
 			while (i < Length)
 			{
-				sum += (ushort)DataBuf[(int)i];
-				i += 1u;
+				sum += DataBuf[i];
+				i++;
 			}
 			return sum;
 		}
@@ -537,8 +514,7 @@ namespace CRC16
 						{
 							command[2] = 2;
 							command[3] = 1;
-							ushort deleteNo = 0;
-							deleteNo = Convert.ToUInt16(this.cmb_deleteNO.Text.Substring(0, this.cmb_deleteNO.Text.Length));
+							ushort deleteNo = Convert.ToUInt16(this.cmb_deleteNO.Text.Substring(0, this.cmb_deleteNO.Text.Length));
 							// File numbers are sent little-endian in bytes 4-5.
 							command[4] = (byte)deleteNo;
 							command[5] = (byte)(deleteNo >> 8);
@@ -678,9 +654,7 @@ namespace CRC16
 					{
 						byte[] hidBuffer = new byte[63];
 						Array.Copy(command, 0, hidBuffer, 0, command.Length);
-						CommandMessage message;
-						message = new CommandMessage(0, hidBuffer);
-						this.Device.SendMessage(message);
+						this.Device.SendMessage(new CommandMessage(0, hidBuffer));
 					}
 				}
 			}
@@ -763,9 +737,7 @@ namespace CRC16
 				{
 					byte[] hidBuffer = new byte[63];
 					Array.Copy(command, 0, hidBuffer, 0, command.Length);
-					CommandMessage message;
-					message = new CommandMessage(0, hidBuffer);
-					this.Device.SendMessage(message);
+					this.Device.SendMessage(new CommandMessage(0, hidBuffer));
 				}
 			}
 		}
