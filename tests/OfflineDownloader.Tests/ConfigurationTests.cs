@@ -8,7 +8,8 @@ using Xunit;
 
 namespace OfflineDownloader.Tests
 {
-    /// <summary>J7 to J11: images, checks, the header and its transfer to the stand-in programmer.</summary>
+    /// <summary>Loading the Flash and STM8 images, chip and input helpers, the configuration's checks,
+    /// the header and its transfer to the stand-in programmer.</summary>
     public class ConfigurationTests
     {
         private static string Record(int type, int address, params byte[] data)

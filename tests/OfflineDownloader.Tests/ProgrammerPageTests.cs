@@ -5,7 +5,8 @@ using Xunit;
 
 namespace OfflineDownloader.Tests
 {
-    /// <summary>J2 to J6 against the stand-in programmer, and what they rest on: the receive ring,
+    /// <summary>Connection, the programmer's information and files, deleting, debug settings and the menu
+    /// against the stand-in programmer, and what they rest on: the receive ring,
     /// frame checks and the error reply.</summary>
     public class ProgrammerPageTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace OfflineDownloader.Tests
 {
-    /// <summary>J13: upgrading the programmer's firmware through its bootloader.</summary>
+    /// <summary>Upgrading the programmer's firmware through its bootloader.</summary>
     public class UpgradeTests
     {
         /// <summary>Marker 22 33 23 32, header bytes to 31, then 32-byte blocks and any extra bytes.</summary>

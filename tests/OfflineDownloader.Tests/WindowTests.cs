@@ -5,7 +5,7 @@ using Xunit;
 
 namespace OfflineDownloader.Tests
 {
-    /// <summary>J1 start, J6 About, J12 language and keep-on-top, J14 settings kept.</summary>
+    /// <summary>Start, About, language and keep-on-top, settings kept.</summary>
     public class WindowTests
     {
         [Fact]
