@@ -650,10 +650,10 @@ namespace CRC16
                     {
                         // The HID payload is 63 bytes. dataConfigCommand must fit in it, or
                         // Array.Copy throws into the outer catch.
-                        byte[] myBuf = new byte[63];
-                        Array.Copy(dataConfigCommand, 0, myBuf, 0, dataConfigCommand.Length);
+                        byte[] hidBuffer = new byte[63];
+                        Array.Copy(dataConfigCommand, 0, hidBuffer, 0, dataConfigCommand.Length);
                         UsbHid.USB.Classes.Messaging.CommandMessage cmd_msg 
-                            = new UsbHid.USB.Classes.Messaging.CommandMessage(0x00, myBuf);
+                            = new UsbHid.USB.Classes.Messaging.CommandMessage(0x00, hidBuffer);
                         Device.SendMessage(cmd_msg);
 
                     }
@@ -716,13 +716,13 @@ namespace CRC16
             {
                 return;
             }
-            int ax;
+            int bytesToRead;
             if (useForNormalOrUpgradeMode == 0)
             {
-                ax = serialPort1.BytesToRead;
-                // The receive buffer is a ring. Example with MaxLength 512: pWrite 500 and ax 20
-                // write 12 bytes at the end and 8 at the start, and pWrite becomes 8.
-                if ((CR.pWrite + ax) > CR.MaxLength)//先拷贝倒数
+                bytesToRead = serialPort1.BytesToRead;
+                // The receive buffer is a ring. Example with MaxLength 512: pWrite 500 and
+                // bytesToRead 20 write 12 bytes at the end and 8 at the start, and pWrite becomes 8.
+                if ((CR.pWrite + bytesToRead) > CR.MaxLength)//先拷贝倒数
                 {
                     serialPort1.Read(CR.ComRecvBuf, CR.pWrite, CR.MaxLength - CR.pWrite);
                     if (chb_DebugMode.Checked)
@@ -733,9 +733,9 @@ namespace CRC16
                         }
 
                     // The second read takes the bytes that did not fit before the wrap.
-                    serialPort1.Read(CR.ComRecvBuf, 0, CR.pWrite + ax - CR.MaxLength);
+                    serialPort1.Read(CR.ComRecvBuf, 0, CR.pWrite + bytesToRead - CR.MaxLength);
                     if (chb_DebugMode.Checked)
-                        for (ushort i = 0; i < CR.pWrite + ax - CR.MaxLength; i++)
+                        for (ushort i = 0; i < CR.pWrite + bytesToRead - CR.MaxLength; i++)
                         {
                             txb_Information.AppendText(((char)(CR.ComRecvBuf[i])).ToString());
                         }
@@ -743,38 +743,38 @@ namespace CRC16
                 }
                 else
                 {
-                    serialPort1.Read(CR.ComRecvBuf, CR.pWrite, ax);
+                    serialPort1.Read(CR.ComRecvBuf, CR.pWrite, bytesToRead);
 
                     if (chb_DebugMode.Checked)
-                        for (ushort i = CR.pWrite; i < CR.pWrite + ax; i++)
+                        for (ushort i = CR.pWrite; i < CR.pWrite + bytesToRead; i++)
                         {
                             txb_Information.AppendText(((char)(CR.ComRecvBuf[i])).ToString());
                         }
                 }
                 // The sum can exceed MaxLength only by the wrapped part, so the modulo brings
                 // pWrite back into range.
-                CR.pWrite = (ushort)(CR.pWrite + ax);
+                CR.pWrite = (ushort)(CR.pWrite + bytesToRead);
                 CR.pWrite %= CR.MaxLength;
 
                 ComProcess();
             }
             else
             {
-                ax = serialPort1.BytesToRead;
+                bytesToRead = serialPort1.BytesToRead;
                 // This is the same ring handling for the upgrade buffer, without the debug echo.
-                if ((CR_upgrade.pWrite + ax) > CR_upgrade.MaxLength)//先拷贝倒数
+                if ((CR_upgrade.pWrite + bytesToRead) > CR_upgrade.MaxLength)//先拷贝倒数
                 {
                     serialPort1.Read(CR_upgrade.ComRecvBuf, CR_upgrade.pWrite, CR_upgrade.MaxLength - CR_upgrade.pWrite);
 
-                    serialPort1.Read(CR_upgrade.ComRecvBuf, 0, CR_upgrade.pWrite + ax - CR_upgrade.MaxLength);
+                    serialPort1.Read(CR_upgrade.ComRecvBuf, 0, CR_upgrade.pWrite + bytesToRead - CR_upgrade.MaxLength);
 
                 }
                 else
                 {
-                    serialPort1.Read(CR_upgrade.ComRecvBuf, CR_upgrade.pWrite, ax);
+                    serialPort1.Read(CR_upgrade.ComRecvBuf, CR_upgrade.pWrite, bytesToRead);
 
                 }
-                CR_upgrade.pWrite = (ushort)(CR_upgrade.pWrite + ax);
+                CR_upgrade.pWrite = (ushort)(CR_upgrade.pWrite + bytesToRead);
                 CR_upgrade.pWrite %= CR_upgrade.MaxLength;
                 ComProcess_upgrade();
             }

@@ -283,23 +283,23 @@ namespace CRC16
             }
         }
         /// <summary>
-        /// strCh is shown when chb_language is unchecked, srtEng when checked.
+        /// strCh is shown when chb_language is unchecked, strEng when checked.
         /// </summary>
-        private void disPlayMessageBoxChOrEng(string strCh, string srtEng)
+        private void disPlayMessageBoxChOrEng(string strCh, string strEng)
         {
             // A fresh TopMost form is used as owner so the box appears above the main window even
             // when that window is pinned on top.
-            Form idForm = new Form();
-            idForm.TopMost = true;
+            Form ownerForm = new Form();
+            ownerForm.TopMost = true;
             if (chb_language.Checked != true)
             {
-                System.Windows.Forms.MessageBox.Show(idForm, strCh, "提示！", System.Windows.Forms.MessageBoxButtons.OK);
+                System.Windows.Forms.MessageBox.Show(ownerForm, strCh, "提示！", System.Windows.Forms.MessageBoxButtons.OK);
             }
             else
             {
-                System.Windows.Forms.MessageBox.Show(idForm, srtEng, "warning", System.Windows.Forms.MessageBoxButtons.OK);
+                System.Windows.Forms.MessageBox.Show(ownerForm, strEng, "warning", System.Windows.Forms.MessageBoxButtons.OK);
             }
-            idForm.Dispose();
+            ownerForm.Dispose();
         }
         /// <summary>
         /// Starts a firmware upgrade of the programmer. Sequence: send the APP upgrade command,
@@ -323,12 +323,11 @@ namespace CRC16
                 }
                 try
                 {
-                    int index1 = 0;
                     // HID devices are listed after the serial ports at the end of the combo box,
                     // so this turns the selection into a HID index. Example: 5 items with 2 HID
                     // devices and item 4 selected gives 4 - (5 - 2) = 1.
-                    index1 = cmb_SerialPortIndex.SelectedIndex - (cmb_SerialPortIndex.Items.Count - CRJ_numberOfDevicesFound);
-                    Device = new UsbHid.UsbHidDevice(6440, 1, index1);
+                    int hidIndex = cmb_SerialPortIndex.SelectedIndex - (cmb_SerialPortIndex.Items.Count - CRJ_numberOfDevicesFound);
+                    Device = new UsbHid.UsbHidDevice(6440, 1, hidIndex);
                     Device.DataReceived += new UsbHid.UsbHidDevice.DataReceivedDelegate(DeviceDataReceived);// Setup the method to call when data is received from the Device method
                     Device.OnConnected += new UsbHid.UsbHidDevice.ConnectedDelegate(DeviceOnConnected);
                     Device.OnDisConnected += new UsbHid.UsbHidDevice.DisConnectedDelegate(DeviceOnDisConnected);
@@ -427,9 +426,9 @@ namespace CRC16
             {
                 // HID sends use a fixed 63-byte buffer. The command is copied to the front and the
                 // unused tail stays zero.
-                byte[] arry = new byte[63];
-                System.Array.Copy(APP_UpgradeCommand, 0, arry, 0, APP_UpgradeCommand.Length);
-                UsbHid.USB.Classes.Messaging.CommandMessage message = new UsbHid.USB.Classes.Messaging.CommandMessage(0, arry);
+                byte[] hidBuffer = new byte[63];
+                System.Array.Copy(APP_UpgradeCommand, 0, hidBuffer, 0, APP_UpgradeCommand.Length);
+                UsbHid.USB.Classes.Messaging.CommandMessage message = new UsbHid.USB.Classes.Messaging.CommandMessage(0, hidBuffer);
                 Device.SendMessage(message);//发送指定命令
             }
             else
@@ -484,9 +483,9 @@ namespace CRC16
             }
             else if (Device.IsDeviceConnected == true)
             {
-                byte[] arry = new byte[63];
-                System.Array.Copy(Bootloader_UpgradeCommand, 0, arry, 0, Bootloader_UpgradeCommand.Length);
-                UsbHid.USB.Classes.Messaging.CommandMessage message = new UsbHid.USB.Classes.Messaging.CommandMessage(0, arry);
+                byte[] hidBuffer = new byte[63];
+                System.Array.Copy(Bootloader_UpgradeCommand, 0, hidBuffer, 0, Bootloader_UpgradeCommand.Length);
+                UsbHid.USB.Classes.Messaging.CommandMessage message = new UsbHid.USB.Classes.Messaging.CommandMessage(0, hidBuffer);
                 Device.SendMessage(message);//发送指定命令
             }
             else
@@ -558,9 +557,9 @@ namespace CRC16
                                     }
                                     else if (Device.IsDeviceConnected == true)
                                     {
-                                        byte[] arry = new byte[63];
-                                        System.Array.Copy(Bootloader_UpgradeCommand, 0, arry, 0, Bootloader_UpgradeCommand.Length);
-                                        UsbHid.USB.Classes.Messaging.CommandMessage message = new UsbHid.USB.Classes.Messaging.CommandMessage(0, arry);
+                                        byte[] hidBuffer = new byte[63];
+                                        System.Array.Copy(Bootloader_UpgradeCommand, 0, hidBuffer, 0, Bootloader_UpgradeCommand.Length);
+                                        UsbHid.USB.Classes.Messaging.CommandMessage message = new UsbHid.USB.Classes.Messaging.CommandMessage(0, hidBuffer);
                                         Device.SendMessage(message);//发送指定命令
                                     }
                                     else
@@ -596,9 +595,9 @@ namespace CRC16
                                         }
                                         else if (Device.IsDeviceConnected == true)
                                         {
-                                            byte[] arry = new byte[63];
-                                            System.Array.Copy(Bootloader_UpgradeCommand, 0, arry, 0, Bootloader_UpgradeCommand.Length);
-                                            UsbHid.USB.Classes.Messaging.CommandMessage message = new UsbHid.USB.Classes.Messaging.CommandMessage(0, arry);
+                                            byte[] hidBuffer = new byte[63];
+                                            System.Array.Copy(Bootloader_UpgradeCommand, 0, hidBuffer, 0, Bootloader_UpgradeCommand.Length);
+                                            UsbHid.USB.Classes.Messaging.CommandMessage message = new UsbHid.USB.Classes.Messaging.CommandMessage(0, hidBuffer);
                                             Device.SendMessage(message);//发送指定命令
                                         }
                                         else
@@ -631,9 +630,9 @@ namespace CRC16
                                         }
                                         else if (Device.IsDeviceConnected == true)
                                         {
-                                            byte[] arry = new byte[63];
-                                            System.Array.Copy(Bootloader_UpgradeCommand, 0, arry, 0, Bootloader_UpgradeCommand.Length);
-                                            UsbHid.USB.Classes.Messaging.CommandMessage message = new UsbHid.USB.Classes.Messaging.CommandMessage(0, arry);
+                                            byte[] hidBuffer = new byte[63];
+                                            System.Array.Copy(Bootloader_UpgradeCommand, 0, hidBuffer, 0, Bootloader_UpgradeCommand.Length);
+                                            UsbHid.USB.Classes.Messaging.CommandMessage message = new UsbHid.USB.Classes.Messaging.CommandMessage(0, hidBuffer);
                                             Device.SendMessage(message);//发送指定命令
                                         }
                                         else
@@ -767,9 +766,7 @@ namespace CRC16
         }
         private void Cmb_stm8_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ComboBox combo = (ComboBox)sender;
-            int index = combo.SelectedIndex;
-            stm8OptionByteCfg(index);
+            stm8OptionByteCfg(((ComboBox)sender).SelectedIndex);
         }
         /// <summary>
         /// Loads the STM8 default option bytes for the chip at this combo index: read protect on,

@@ -194,10 +194,10 @@ namespace CRC16
                 MessageBox.Show("file open fail,please check", "error");
                 return;
             }
-            string filex = System.IO.Path.GetExtension(new FileInfo(str_OpenFilePath).FullName).ToLower();
+            string fileExtension = System.IO.Path.GetExtension(new FileInfo(str_OpenFilePath).FullName).ToLower();
 
             
-            if(filex == ".hex")
+            if(fileExtension == ".hex")
             {
                 lb_FlieType.Text = ".hex文件";
                 string filename = System.IO.Path.GetFileNameWithoutExtension(str_OpenFilePath);
@@ -301,23 +301,23 @@ namespace CRC16
                 {
                     binFileData.Add(enoughDataFile[i]);
                 }
-                byte[] bz = new byte[binFileData.Count];
+                byte[] dataBytes = new byte[binFileData.Count];
                 for (int k = 0; k < binFileData.Count; k++)
                 {
-                    bz[k] = binFileData[k]; //软件升级数据校验和计算
+                    dataBytes[k] = binFileData[k]; //软件升级数据校验和计算
                 }
                 // This checksum is shown first and then recomputed after alignment padding, and
                 // the later value is what ends up stored.
-                bin_crc = GetSumOf16Bit(bz, binFileData.Count);
+                bin_crc = GetSumOf16Bit(dataBytes, binFileData.Count);
                 txb_FlashStartAddress.Text = "0x" + add_start.ToString("X");
                 lb_FlieFlashSize.Text = "0x" + bindataLen.ToString("X");
                 lb_FileCRC16Value.Text = "0x" + bin_crc.ToString("X");
 
-                Filex.ProgramSize = (uint)bindataLen;
+                Filex.ProgramSize = bindataLen;
                 Filex.ProgramStartAddress = add_start;
                 Filex.SumValueOfProgram = bin_crc;
             }
-            else if(filex == ".bin")
+            else if(fileExtension == ".bin")
             {
                 var fs2 = new FileStream(str_OpenFilePath, FileMode.Open, FileAccess.Read);
                 BinaryReader fr2 = new BinaryReader(fs2);
@@ -374,16 +374,16 @@ namespace CRC16
             }
 
             lb_FlieFlashSize.Text = binFileData.Count + " Bytes";
-            byte[] bz11 = new byte[binFileData.Count];
+            byte[] paddedData = new byte[binFileData.Count];
             for (int i = 0; i < binFileData.Count; i++)
             {
-                bz11[i] = binFileData[i];
+                paddedData[i] = binFileData[i];
             }
             // The final checksum covers the padded data, so the 0xFF fill bytes are counted in it.
-            UInt16 bin_crc11 = GetSumOf16Bit(bz11, binFileData.Count);
-            Filex.SumValueOfProgram = bin_crc11;
+            UInt16 padded_crc = GetSumOf16Bit(paddedData, binFileData.Count);
+            Filex.SumValueOfProgram = padded_crc;
 
-            lb_FileCRC16Value.Text = "0x" + bin_crc11.ToString("X").PadLeft(2, '0');
+            lb_FileCRC16Value.Text = "0x" + padded_crc.ToString("X").PadLeft(2, '0');
         }
 
 
@@ -407,10 +407,10 @@ namespace CRC16
                 MessageBox.Show("file open fail,please check", "error");
                 return;
             }
-            string filex = System.IO.Path.GetExtension(new FileInfo(str_OpenFilePath_STM8).FullName).ToLower();
+            string fileExtension = System.IO.Path.GetExtension(new FileInfo(str_OpenFilePath_STM8).FullName).ToLower();
 
 
-            if (filex == ".hex")
+            if (fileExtension == ".hex")
             {
                 System.IO.FileStream fp_HEX;
                 try
@@ -427,13 +427,13 @@ namespace CRC16
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
                 string add_data = "";
-                string add_data_size = "";
                 string add_data_addr = "";
+                string add_data_size = "";
                 byte recordByte_flag = 0;
                 uint add_start = 0;
                 uint add_end = 0;
-                uint mid_chuandi = 0;
-                uint short_chuandi = 0;
+                uint add_high = 0;
+                uint add_record = 0;
                 uint lost_data_addr_current = 0;
 
 
@@ -471,7 +471,7 @@ namespace CRC16
                         }
                         if (strline.Substring(8, 1) == "4") //校验extend这一行数据，需要进行地址拼接
                         {
-                            mid_chuandi = (uint)Convert.ToUInt16(strline.Substring(9, strline.Length - 11), 16) << 16;
+                            add_high = (uint)Convert.ToUInt16(strline.Substring(9, strline.Length - 11), 16) << 16;
                         }
                         // This is an end-of-file record with zero length and zero offset, and it
                         // stops the parse.
@@ -485,21 +485,21 @@ namespace CRC16
                         {
                             // A record whose address differs from where the previous one ended
                             // marks a gap, which is filled with 0xFF.
-                            short_chuandi = mid_chuandi + Convert.ToUInt32(strline.Substring(3, 4), 16);//校验是否出现不连续地址的情况
-                            if (short_chuandi == lost_data_addr_current)
+                            add_record = add_high + Convert.ToUInt32(strline.Substring(3, 4), 16);//校验是否出现不连续地址的情况
+                            if (add_record == lost_data_addr_current)
                             {
                                 sb.Append(strline.Substring(9, strline.Length - 11));
-                                add_data_size += strline.Substring(3, 4);
-                                add_data_addr += strline.Substring(1, 2);
+                                add_data_addr += strline.Substring(3, 4);
+                                add_data_size += strline.Substring(1, 2);
                                 // This sets the next expected address to the end of this record.
-                                lost_data_addr_current = short_chuandi + Convert.ToUInt32(strline.Substring(1, 2), 16);
+                                lost_data_addr_current = add_record + Convert.ToUInt32(strline.Substring(1, 2), 16);
                             }
                             else    //用0xFF对地址间断进行填充
                             {
 
                                 // Only a gap ahead of the current position is filled; a record
                                 // whose address lies below it is appended as it is.
-                                uint lost_num = short_chuandi > lost_data_addr_current ? short_chuandi-lost_data_addr_current : 0;
+                                uint lost_num = add_record > lost_data_addr_current ? add_record-lost_data_addr_current : 0;
 
                                 while (lost_num != 0)
                                 {
@@ -507,13 +507,13 @@ namespace CRC16
                                     sb.Append("FF");
                                 }
                                 if (chb_language.Checked == false)
-                                    MessageBox.Show("发现不连续的地址(0x" + short_chuandi.ToString("x") + ")，请点击继续！", "提示");
+                                    MessageBox.Show("发现不连续的地址(0x" + add_record.ToString("x") + ")，请点击继续！", "提示");
                                 else
-                                    MessageBox.Show("Found a discontinuous address(0x" + short_chuandi.ToString("x") + ")，Please click to continue！", "prompt");
+                                    MessageBox.Show("Found a discontinuous address(0x" + add_record.ToString("x") + ")，Please click to continue！", "prompt");
                                 sb.Append(strline.Substring(9, strline.Length - 11));
-                                add_data_size += strline.Substring(3, 4);
-                                add_data_addr += strline.Substring(1, 2);
-                                lost_data_addr_current = short_chuandi + Convert.ToUInt32(strline.Substring(1, 2), 16);
+                                add_data_addr += strline.Substring(3, 4);
+                                add_data_size += strline.Substring(1, 2);
+                                lost_data_addr_current = add_record + Convert.ToUInt32(strline.Substring(1, 2), 16);
                             }
                         }
                     }
@@ -559,25 +559,25 @@ namespace CRC16
 
 
                 count = 0;
-                length = add_data_size.Length;
-                var dwoBytes = new short[length / 4];
+                length = add_data_addr.Length;
+                var recordAddresses = new short[length / 4];
                 for (int index = 0; index < length; index += 4)
                 {
-                    dwoBytes[count] = short.Parse(add_data_size.Substring(index, 4), System.Globalization.NumberStyles.HexNumber);
+                    recordAddresses[count] = short.Parse(add_data_addr.Substring(index, 4), System.Globalization.NumberStyles.HexNumber);
                     count++;
                 }
                 count = 0;
-                length = add_data_addr.Length;
-                var wzsBytes = new byte[length / 2];
+                length = add_data_size.Length;
+                var recordSizes = new byte[length / 2];
                 for (int index = 0; index < length; index += 2)
                 {
-                    wzsBytes[count] = (byte)short.Parse(add_data_addr.Substring(index, 2), System.Globalization.NumberStyles.HexNumber);
+                    recordSizes[count] = (byte)short.Parse(add_data_size.Substring(index, 2), System.Globalization.NumberStyles.HexNumber);
                     count++;
                 }
                 fp_HEX2.Close();
                 fp_HEX.Close();
             }
-            else if (filex == ".bin")
+            else if (fileExtension == ".bin")
             {
                 var fs2 = new FileStream(str_OpenFilePath_STM8, FileMode.Open, FileAccess.Read);
                 BinaryReader fr2 = new BinaryReader(fs2);
@@ -638,15 +638,15 @@ namespace CRC16
             }
 
             lb_FlieFlashSize_STM8.Text = binFileData_STM8.Count + " Bytes";
-            byte[] bz11 = new byte[binFileData_STM8.Count];
+            byte[] paddedData = new byte[binFileData_STM8.Count];
             for (int i = 0; i < binFileData_STM8.Count; i++)
             {
-                bz11[i] = binFileData_STM8[i];
+                paddedData[i] = binFileData_STM8[i];
             }
-            UInt16 bin_crc11 = GetSumOf16Bit(bz11, binFileData_STM8.Count);
-            Filex.SumValueOfProgram_STM8 = bin_crc11;
+            UInt16 padded_crc = GetSumOf16Bit(paddedData, binFileData_STM8.Count);
+            Filex.SumValueOfProgram_STM8 = padded_crc;
 
-            lb_FileCRC16Value_STM8.Text = "0x" + bin_crc11.ToString("X").PadLeft(2, '0');
+            lb_FileCRC16Value_STM8.Text = "0x" + padded_crc.ToString("X").PadLeft(2, '0');
             pb_CFGProgress.Value = 0;
             // The progress bar is sized to the padded byte count.
             pb_CFGProgress.Maximum = binFileData_STM8.Count;
