@@ -77,12 +77,11 @@ namespace UsbHid
             }
             foreach (byte[] reply in Programmer.Answer(message.Data))
             {
-                byte[] frame = reply;
                 context.Post(state =>
                 {
                     if (IsDeviceConnected && DataReceived != null)
                     {
-                        DataReceived(frame);
+                        DataReceived(reply);
                     }
                 }, null);
             }
